@@ -61,6 +61,7 @@ public class GameManager : MonoBehaviour
         Player.transform.rotation = currentpositions[PlayerPrefs.GetInt("LevelIndex")].transform.rotation;
 
         Levels[LevelIndex].SetActive(true);
+        StartCoroutine(setobjective(objective[LevelIndex]));
     }
 
   
@@ -97,6 +98,7 @@ public class GameManager : MonoBehaviour
         {
             PlayerPrefs.SetInt("Total_Cash", PlayerPrefs.GetInt("Total_Cash") + 500);
             CompleteFlag = true;
+            StartCoroutine(levelcomp());
         }
 
         // Unlocks the next level only when the player just finished their furthest level, and caps
