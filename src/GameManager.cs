@@ -57,8 +57,8 @@ public class GameManager : MonoBehaviour
         // LevelIndex must be a valid index into both currentpositions and Levels, or Start throws.
         LevelIndex = PlayerPrefs.GetInt("LevelIndex");
         // Places the player at the saved level's spawn point before that level is enabled.
-        Player.transform.position = currentpositions[PlayerPrefs.GetInt("LevelIndex")].transform.position;
-        Player.transform.rotation = currentpositions[PlayerPrefs.GetInt("LevelIndex")].transform.rotation;
+        Player.transform.position = currentpositions[LevelIndex].position;
+        Player.transform.rotation = currentpositions[LevelIndex].rotation;
 
         Levels[LevelIndex].SetActive(true);
         StartCoroutine(setobjective(objective[LevelIndex]));

@@ -45,7 +45,7 @@ public class Gun_Selection : MonoBehaviour
     {
         foreach(GameObject gun in guns)
         {
-            gun.gameObject.SetActive(false);
+            gun.SetActive(false);
         }
     }
 
