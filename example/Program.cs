@@ -15,7 +15,7 @@ Unlok_Wepons unlock = null;
 // The weapon shop scene.
 Gun_Selection shop = Obj("shop", true).AddComponent<Gun_Selection>();
 shop.guns = new GameObject[3];
-for (int i = 0; i < 3; i++)
+for (int i = 0; i < shop.guns.Length; i++)
 {
     shop.guns[i] = Obj("gun" + i, true);
     Guns_Specification spec = shop.guns[i].AddComponent<Guns_Specification>();
@@ -52,8 +52,8 @@ shop.Button_Click("next");
 if (SceneManager.GetActiveScene().name == "Gameplayy") Gameplay();
 Host.Frame(0.1f);
 Debug.Log("Player stands at " + gm.Player.transform.position + " turned " + gm.Player.transform.rotation);
-for (int i = 0; i < 3; i++) Debug.Log("Weapon " + i + " owned: " + unlock.wapons[i].GetComponent<WeaponBehavior>().haveWeapon);
-while (gm.objtext.text != gm.objective[1]) Host.Frame(0.1f);
+for (int i = 0; i < unlock.wapons.Length; i++) Debug.Log("Weapon " + i + " owned: " + unlock.wapons[i].GetComponent<WeaponBehavior>().haveWeapon);
+while (gm.objtext.text != gm.objective[GameManager.LevelIndex]) Host.Frame(0.1f);
 Debug.Log("Objective typed while time stands still (timeScale " + Time.timeScale + "): " + gm.objtext.text);
 gm.Okkobj();
 for (int s = 0; s < 15; s++) Host.Frame(1);
@@ -121,7 +121,7 @@ void Gameplay()
     gm.victorylevelcomp = Obj("victory", false);
     unlock = Obj("weapons", true).AddComponent<Unlok_Wepons>();
     unlock.wapons = new GameObject[3];
-    for (int i = 0; i < 3; i++) (unlock.wapons[i] = Obj("weapon" + i, true)).AddComponent<WeaponBehavior>();
+    for (int i = 0; i < unlock.wapons.Length; i++) (unlock.wapons[i] = Obj("weapon" + i, true)).AddComponent<WeaponBehavior>();
     GameObject parent = Obj("enemies", true);
     parent.AddComponent<EnemyCounterScripts>();
     parent.transform.SetParent(gm.Levels[1].transform);

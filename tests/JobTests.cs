@@ -30,7 +30,7 @@ public class JobTests
     {
         Gun_Selection shop = Add<Gun_Selection>();
         shop.guns = new GameObject[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < shop.guns.Length; i++)
         {
             shop.guns[i] = Obj(true);
             Guns_Specification spec = shop.guns[i].AddComponent<Guns_Specification>();
@@ -56,7 +56,7 @@ public class JobTests
         GameManager gm = Add<GameManager>();
         gm.Levels = new GameObject[] { Obj(false), Obj(false) };
         gm.currentpositions = new Transform[2];
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < gm.currentpositions.Length; i++)
         {
             gm.currentpositions[i] = Obj(true).transform;
             gm.currentpositions[i].position = new Vector3(i, 0, 5);
@@ -254,7 +254,7 @@ public class JobTests
     public void CutsceneHandsControlsBackAfter15SecondsOrWhenSkipped()
     {
         cutscn[] cuts = new cutscn[2];
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < cuts.Length; i++)
         {
             cuts[i] = Add<cutscn>();
             cuts[i].cam = Obj(true);
